@@ -1,4 +1,5 @@
 using UnityEngine;
+using CarCamera = UnityStandardAssets.Utility.SmoothFollow;
 
 /// <summary>
 /// Touch HUD for a level: pause, options, camera cycling, reset, and the win and game-over menus.
@@ -518,11 +519,11 @@ public class GUIControls : MonoBehaviour
             CountdownTimer.showgomenu = true;
             if (usingCameraOne == true)
             {
-                Vehicle.gameObject.GetComponent<CarCamera>().enabled = false;
+                BackCamera.GetComponent<CarCamera>().enabled = false;
             }
             if (usingCameraTwo == true)
             {
-                Vehicle.gameObject.GetComponent<SmoothCamera>().enabled = false;
+                BackCamera.GetComponent<SmoothCamera>().enabled = false;
             }
 
 

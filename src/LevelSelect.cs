@@ -127,7 +127,7 @@ void Start() {
 			
 			if ((Level10.HitTest(Input.mousePosition, Camera.main)) && (canopenlevel10 == true)) {
 			
-				Application.LoadLevel("Level 5"); 
+				Application.LoadLevel("Level 10"); 
 				Loading.GetComponent<GUITexture>().enabled = true;
 				Score.score = 0;
 			}			
