@@ -62,8 +62,8 @@ public static class Example
             .Select(b => b is GUIText g ? g.text : b is Text t ? t.text : null).Where(text => text != null);
         var cameras = Object.FindObjectsOfType<Camera>().Where(c => c.enabled)
             .Select(c => c.gameObject.name + (c.GetComponent<MonoBehaviour>() is { enabled: false } ? " (not following)" : ""));
-        return $"[{Application.loadedLevelName}] shown: {string.Join(", ", shown)}\n  texts: {string.Join(", ", texts)}" +
-               $"\n  camera: {string.Join(", ", cameras)}; time {(Time.timeScale == 0 ? "frozen" : "running")}; audio {(AudioListener.pause ? "paused" : "on")}";
+        return $"[{Application.loadedLevelName}] shown: {string.Join(", ", shown)}\n  texts: {string.Join(", ", texts.DefaultIfEmpty("none"))}" +
+               $"\n  camera: {string.Join(", ", cameras.DefaultIfEmpty("none"))}; time {(Time.timeScale == 0 ? "frozen" : "running")}; audio {(AudioListener.pause ? "paused" : "on")}";
     }
 
     static GameObject Make(string name, GameObject parent = null, string tag = "Untagged", bool active = true)
