@@ -89,6 +89,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             var prefs = Read();
+            if (prefs.TryGetValue(key, out int saved) && saved == value) return;
             prefs[key] = value;
             Write(prefs);
         }
