@@ -459,6 +459,9 @@ public class GUIControls : MonoBehaviour
 
 
                         Application.LoadLevel("StartScreen");
+                        // Cleared so the game-over block below stops pausing audio this frame.
+                        CountdownTimer.gameOver = false;
+                        AudioListener.pause = false;
                         LostQuit.gameObject.GetComponent<GUITexture>().enabled = false;
                         AdmobVNTIS_Interstitial._showInterstitialImmediately();
                     }

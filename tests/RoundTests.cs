@@ -80,7 +80,7 @@ public class RoundTests : GameTest
         Assert.Equal("Level 2", Application.loadedLevelName);
         Assert.False(AudioListener.pause || CountdownTimer.gameOver);
         string log = Logged(() => Play("enter StuntBox", "tap LostQuit"));
-        Assert.Equal("StartScreen", Application.loadedLevelName);
+        Assert.True(Application.loadedLevelName == "StartScreen" && !AudioListener.pause);
         Assert.Contains("Interstitial ad asked for", log);
     }
 }
