@@ -98,7 +98,6 @@ public class GUIControls : MonoBehaviour
         int j = Input.touchCount;
         while (i < j)
         {
-            Touch t = Input.GetTouch(i);
             // Set when this touch pauses, so the same touch cannot reach the Resume check below
             // and undo the pause at once.
             bool pauseHandled = false;
